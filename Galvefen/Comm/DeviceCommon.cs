@@ -1,0 +1,94 @@
+using System;
+using System.Threading;
+
+namespace Galvefen.Comm
+{
+    /// <summary>
+    /// The base of every device, and the device a form holds before it has a real one: not
+    /// connected, and UnInit does nothing.
+    /// </summary>
+    public class DeviceCommon
+    {
+        /// <summary>Why the last Init or Send failed.</summary>
+        public string sMessage = "";
+
+        protected ProtocolCommon Protocol;
+        protected volatile bool bConnected;
+        Thread threadRead;
+
+        public virtual bool Connected
+        {
+            get { return bConnected; }
+        }
+
+        public virtual string GetInfoString()
+        {
+            return "No device";
+        }
+
+        public virtual void UnInit()
+        {
+        }
+
+        /// <summary>
+        /// Writes the bytes out. False, with sMessage, when the device is down.
+        /// </summary>
+        public virtual bool Send(byte[] data)
+        {
+            sMessage = "No device";
+            return false;
+        }
+
+        /// <summary>
+        /// Hands the device to the protocol and starts passing on what ReadSome reads.
+        /// </summary>
+        protected void Start(ProtocolCommon protocol)
+        {
+            Protocol = protocol;
+            protocol.SetDevice(this);
+            bConnected = true;
+            threadRead = new Thread(ReadLoop);
+            threadRead.IsBackground = true;
+            threadRead.Start();
+        }
+
+        /// <summary>
+        /// Reads what has come in: the count read, 0 when nothing came yet, -1 when the link is
+        /// gone.
+        /// </summary>
+        protected virtual int ReadSome(byte[] buffer)
+        {
+            return -1;
+        }
+
+        void ReadLoop()
+        {
+            byte[] buffer = new byte[4096];
+            while (bConnected)
+            {
+                int n;
+                try
+                {
+                    n = ReadSome(buffer);
+                }
+                catch (Exception)
+                {
+                    n = -1;
+                }
+                if (n < 0) break;
+                if (n > 0) Protocol.Receive(buffer, n);
+            }
+            bConnected = false;
+        }
+
+        /// <summary>
+        /// Stops passing on bytes and waits for the reader to end. Call after closing the link.
+        /// </summary>
+        protected void Stop()
+        {
+            bConnected = false;
+            if (threadRead != null && threadRead != Thread.CurrentThread) threadRead.Join(1000);
+            threadRead = null;
+        }
+    }
+}
