@@ -151,7 +151,7 @@ namespace PrivoNor
 			// On success ReturnData is shown through ToString, so its type is not checked here.
 			EnumProtocolReturnCode ret = myProtocol.SendVersion(0);
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				label1.Text = myProtocol.ReturnData.ToString();
 			}
@@ -178,7 +178,7 @@ namespace PrivoNor
 			// the array needs no other change.
 			EnumProtocolReturnCode ret = myProtocol.WriteStringBlock(0, 5, 0, data.Length, data, "WT");
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				label1.Text = "O.K Write.";
 			}
@@ -219,7 +219,7 @@ namespace PrivoNor
 			// All three reads request a count of 10 from address zero.
 			EnumProtocolReturnCode ret = myProtocol.ReadBlock(0, 0, 0, 10, "RT");
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				// ReturnData is only shown element by element when it is a string array; any other
 				// type falls back to ToString.
@@ -256,7 +256,7 @@ namespace PrivoNor
 
 			EnumProtocolReturnCode ret = myProtocol.ReadBlock(0, 0, 0, 10, "RU");
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				// The same pattern as RT, but for double arrays; each value is followed by ", ",
 				// so the text ends with a trailing comma.
@@ -339,7 +339,7 @@ namespace PrivoNor
 			// Writes the value 1 to a single bit; all addressing arguments are zero.
 			EnumProtocolReturnCode ret = myProtocol.WriteBit(0, 0, 0, 0, 1);
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				label1.Text = "O.K Write Bit.";
 			}
@@ -366,7 +366,7 @@ namespace PrivoNor
 			// left to WriteNumericBlock.
 			EnumProtocolReturnCode ret = myProtocol.WriteNumericBlock(0, 0, 0, data.Length, data, "WW");
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				label1.Text = "O.K Write.";
 			}
@@ -388,7 +388,7 @@ namespace PrivoNor
 
 			EnumProtocolReturnCode ret = myProtocol.ReadBlock(0, 0, 0, 10, "RW");
 
-			if (ret == EnumProtocolReturnCode.None)
+			if (ret == EnumProtocolReturnCode.Success)
 			{
 				// A word block is expected as ushort[]; with {0:X04} each word shows as four hex
 				// digits, e.g. 10 becomes 000A.
