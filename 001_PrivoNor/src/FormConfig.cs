@@ -13,6 +13,11 @@ namespace PrivoNor
         public static int nDeviceType;
         public static string sTcpIP;
         public static int nTcpPort;
+        /// <summary>
+        /// Modbus TCP header on the TCP link (008 uses this file). No control sets it; it is read
+        /// from and saved to the registry with the other Tcp settings.
+        /// </summary>
+        public static bool bUseTcpHeader;
         public static string sComPort;
         public static int nComBaud;
         private Label label1;
@@ -139,6 +144,7 @@ namespace PrivoNor
             nDeviceType = Galvefen.RegistryTool.LoadConfig(sAppName, "Device", "nDeviceType", 0);
             sTcpIP = Galvefen.RegistryTool.LoadConfig(sAppName, "Tcp", "sTcpIP", "127.0.0.1");
             nTcpPort = Galvefen.RegistryTool.LoadConfig(sAppName, "Tcp", "nTcpPort", 7516);
+            bUseTcpHeader = Galvefen.RegistryTool.LoadConfig(sAppName, "Tcp", "bUseTcpHeader", false);
             sComPort = Galvefen.RegistryTool.LoadConfig(sAppName, "Serial", "sComPort", "COM1");
             nComBaud = Galvefen.RegistryTool.LoadConfig(sAppName, "Serial", "nComBaud", 115200);
         }
@@ -148,6 +154,7 @@ namespace PrivoNor
             Galvefen.RegistryTool.SaveConfig(sAppName, "Device", "nDeviceType", nDeviceType);
             Galvefen.RegistryTool.SaveConfig(sAppName, "Tcp", "sTcpIP", sTcpIP);
             Galvefen.RegistryTool.SaveConfig(sAppName, "Tcp", "nTcpPort", nTcpPort);
+            Galvefen.RegistryTool.SaveConfig(sAppName, "Tcp", "bUseTcpHeader", bUseTcpHeader);
             Galvefen.RegistryTool.SaveConfig(sAppName, "Serial", "sComPort", sComPort);
             Galvefen.RegistryTool.SaveConfig(sAppName, "Serial", "nComBaud", nComBaud);
         }

@@ -187,6 +187,16 @@ namespace ModbusServer
             }
         }
         //================================================================================
+        private void buttonDelete_Click(object sender, EventArgs e)
+        {
+            if (listView1.SelectedIndices.Count == 0) return;
+            int index = listView1.SelectedIndices[0];
+
+            // Row index and list index match, as in DialogToItem.
+            GetArray(GetFn()).RemoveAt(index);
+            listView1.Items.RemoveAt(index);
+        }
+        //================================================================================
         bool CheckArray(List<MapItem> array, int fn)
         {
             int i, j;
@@ -449,6 +459,7 @@ namespace ModbusServer
             this.buttonDelete.Size = new System.Drawing.Size(100, 39);
             this.buttonDelete.TabIndex = 6;
             this.buttonDelete.Text = "Delete";
+            this.buttonDelete.Click += new System.EventHandler(buttonDelete_Click);
             //
             // numericUpDownAddress
             //

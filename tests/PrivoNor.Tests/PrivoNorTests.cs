@@ -3,13 +3,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Galvefen.Comm;
 using PrivoNor;
 using PrivoNorDevice;
 using Xunit;
+using static Galvefen.Tests.FormTools;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -39,15 +39,6 @@ namespace PrivoNor.Tests
             form.Dispose();
         }
 
-        internal static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         static void SaveTcp(int port)
         {
             Galvefen.RegistryTool.SaveConfig("PrivoNor", "Device", "nDeviceType", 1);
@@ -55,43 +46,18 @@ namespace PrivoNor.Tests
             Galvefen.RegistryTool.SaveConfig("PrivoNor", "Tcp", "nTcpPort", port);
         }
 
-        internal static void Call(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        internal static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
         string Text(string label)
         {
             return Field<Label>(form, label).Text;
         }
 
-        /// <summary>
-        /// Clicks Config and, inside its modal loop, sets the dialog up and presses OK or Cancel.
-        /// </summary>
-        void Configure(Action<FormConfig> fill, string button)
+        void Configure(Action<Form> fill, string button)
         {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
+            Modal(() => Call(form, "buttonConfig_Click"), "FormConfig", (Action<Form>)(fc =>
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    FormConfig fc = f as FormConfig;
-                    if (fc == null) continue;
-                    timer.Stop();
-                    fill(fc);
-                    Call(fc, button);
-                    return;
-                }
-            };
-            timer.Start();
-            Call(form, "buttonConfig_Click");
-            timer.Dispose();
+                fill(fc);
+                Call(fc, button);
+            }));
         }
 
         [Fact]
@@ -207,13 +173,11 @@ namespace PrivoNor.Tests
         [Fact]
         public void SerialWriteTextsThenReadThem()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "privonor-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Process socat = Process.Start("socat", string.Format("pty,raw,echo=0,link={0}/a pty,raw,echo=0,link={0}/b", dir));
+            string dir;
+            Process socat = PtyPair(out dir);
             DeviceSerial controller = new DeviceSerial();
             try
             {
-                for (int i = 0; i < 50 && !File.Exists(dir + "/b"); i++) Thread.Sleep(100);
                 Assert.True(controller.Init(new PrivoNorController(), dir + "/b", 115200), controller.sMessage + " (is stubs/serial/ptyioctl.so in LD_PRELOAD?)");
                 Galvefen.RegistryTool.SaveConfig("PrivoNor", "Device", "nDeviceType", 0);
                 Galvefen.RegistryTool.SaveConfig("PrivoNor", "Serial", "sComPort", dir + "/a");
