@@ -5,9 +5,9 @@ namespace System.Drawing
     public class Pens
     {
         /// <summary>
-        /// Getter-only with no initializer, so this property always returns null.
+        /// One-pixel black and white pens, made once and shared.
         /// </summary>
-        public static Pen Black { get; }
-        public static Pen White { get; }
+        public static Pen Black { get; } = new Pen(Color.Black);
+        public static Pen White { get; } = new Pen(Color.White);
     }
 }

@@ -94,7 +94,7 @@ namespace GalvefenCheckBox
             // galvefenButtonClose
             // 
             this.galvefenButtonClose.BackgroundControl = null;
-            this.galvefenButtonClose.ButtonMode = Galvefen.Forms.GalvefenButtonMode.Toggole;
+            this.galvefenButtonClose.ButtonMode = Galvefen.Forms.GalvefenButtonMode.TOGGLE;
             this.galvefenButtonClose.Checked = false;
             this.galvefenButtonClose.Font = new System.Drawing.Font("Arial", 16F, System.Drawing.FontStyle.Bold);
             this.galvefenButtonClose.ImageDown = null;
