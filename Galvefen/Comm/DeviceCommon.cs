@@ -12,6 +12,8 @@ namespace Galvefen.Comm
         /// <summary>Why the last Init or Send failed.</summary>
         public string sMessage = "";
 
+        /// <summary>What GetInfoString says: the link, e.g. address and port.</summary>
+        protected string sInfo = "No device";
         protected ProtocolCommon Protocol;
         protected volatile bool bConnected;
         Thread threadRead;
@@ -21,9 +23,9 @@ namespace Galvefen.Comm
             get { return bConnected; }
         }
 
-        public virtual string GetInfoString()
+        public string GetInfoString()
         {
-            return "No device";
+            return sInfo;
         }
 
         public virtual void UnInit()
@@ -33,10 +35,23 @@ namespace Galvefen.Comm
         /// <summary>
         /// Writes the bytes out. False, with sMessage, when the device is down.
         /// </summary>
-        public virtual bool Send(byte[] data)
+        public bool Send(byte[] data)
         {
-            sMessage = "No device";
-            return false;
+            try
+            {
+                Write(data);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                sMessage = ex.Message;
+                return false;
+            }
+        }
+
+        protected virtual void Write(byte[] data)
+        {
+            throw new InvalidOperationException("No device");
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ namespace Galvefen.Comm
     public class DeviceSerial : DeviceCommon
     {
         SerialPort port;
-        string sInfo = "";
 
         /// <summary>Bytes received and sent since Init.</summary>
         public int nRecvBytes;
@@ -37,24 +36,10 @@ namespace Galvefen.Comm
             return true;
         }
 
-        public override string GetInfoString()
+        protected override void Write(byte[] data)
         {
-            return sInfo;
-        }
-
-        public override bool Send(byte[] data)
-        {
-            try
-            {
-                port.Write(data, 0, data.Length);
-                nSendBytes += data.Length;
-                return true;
-            }
-            catch (Exception ex)
-            {
-                sMessage = ex.Message;
-                return false;
-            }
+            port.Write(data, 0, data.Length);
+            nSendBytes += data.Length;
         }
 
         protected override int ReadSome(byte[] buffer)

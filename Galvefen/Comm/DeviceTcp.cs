@@ -10,7 +10,6 @@ namespace Galvefen.Comm
     {
         TcpClient client;
         NetworkStream stream;
-        string sInfo = "";
 
         public bool Init(ProtocolCommon protocol, string ip, int port)
         {
@@ -41,29 +40,15 @@ namespace Galvefen.Comm
             client = accepted;
             client.NoDelay = true;
             stream = client.GetStream();
-            if (sInfo.Length == 0) sInfo = "TCP/IP " + client.Client.RemoteEndPoint;
+            sInfo = "TCP/IP " + client.Client.RemoteEndPoint;
             sMessage = "";
             Start(protocol);
             return true;
         }
 
-        public override string GetInfoString()
+        protected override void Write(byte[] data)
         {
-            return sInfo;
-        }
-
-        public override bool Send(byte[] data)
-        {
-            try
-            {
-                stream.Write(data, 0, data.Length);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                sMessage = ex.Message;
-                return false;
-            }
+            stream.Write(data, 0, data.Length);
         }
 
         protected override int ReadSome(byte[] buffer)
