@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
+using static Galvefen.Tests.FormTools;
 
 using Galvefen.Printing;
 
@@ -48,24 +48,14 @@ namespace Printing.Tests
             Directory.Delete(sSpool, true);
         }
 
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Call(object o, string name)
-        {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>
         /// Searches 127.0.0.1 in the open FormSearchPrinter, selects the printer and presses OK.
         /// </summary>
         static void SearchAndPick(Form form, string sPrinter)
         {
-            ((TextBox)Field(form, "textBoxIP")).Text = "127.0.0.1";
+            Field<TextBox>(form, "textBoxIP").Text = "127.0.0.1";
             Call(form, "buttonSearch_Click");
-            ListView list = (ListView)Field(form, "listViewPrinters");
+            ListView list = Field<ListView>(form, "listViewPrinters");
             foreach (ListViewItem item in list.Items) item.Selected = item.Text == sPrinter;
             Call(form, "buttonOK_Click");
         }
@@ -81,11 +71,11 @@ namespace Printing.Tests
             Form form = NewSearchForm();
             form.Show();
             SearchAndPick(form, "P2");
-            ListView list = (ListView)Field(form, "listViewPrinters");
+            ListView list = Field<ListView>(form, "listViewPrinters");
             Assert.Equal(new[] { "P1", "P2" }, new[] { list.Items[0].Text, list.Items[1].Text });
             Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal("127.0.0.1", form.GetType().GetField("SelectedComputer").GetValue(form));
-            Assert.Equal("P2", form.GetType().GetField("SelectedPrinter").GetValue(form));
+            Assert.Equal("127.0.0.1", Field<string>(form, "SelectedComputer"));
+            Assert.Equal("P2", Field<string>(form, "SelectedPrinter"));
         }
 
         /// <summary>
@@ -93,20 +83,7 @@ namespace Printing.Tests
         /// </summary>
         static void AddPrinter(DialogPrint dialog, string sPrinter)
         {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.GetType().Name != "FormSearchPrinter") continue;
-                    timer.Stop();
-                    SearchAndPick(form, sPrinter);
-                    return;
-                }
-            };
-            timer.Start();
-            Call(dialog, "buttonSearchPrint_Click");
-            timer.Dispose();
+            Modal(() => Call(dialog, "buttonSearchPrint_Click"), "FormSearchPrinter", (Action<Form>)(form => SearchAndPick(form, sPrinter)));
         }
 
         [Fact]
@@ -118,14 +95,14 @@ namespace Printing.Tests
             Call(dialog, "DialogPrint_Load");
             AddPrinter(dialog, "P1");
             AddPrinter(dialog, "P2");
-            ComboBox combo = (ComboBox)Field(dialog, "comboBoxPrinter");
+            ComboBox combo = Field<ComboBox>(dialog, "comboBoxPrinter");
             Assert.Equal(1, combo.SelectedIndex);
             using (RegistryKey k = Registry.CurrentUser.OpenSubKey("Software\\GalvefenFramework\\PrinterList\\Printer1"))
             {
                 Assert.Equal("P2", k.GetValue("Printer"));
                 Assert.Equal("127.0.0.1", k.GetValue("Computer"));
             }
-            ((CheckBox)Field(dialog, "checkBoxLandscape")).Checked = true;
+            Field<CheckBox>(dialog, "checkBoxLandscape").Checked = true;
             Call(dialog, "buttonOK_Click");
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             Assert.Equal("127.0.0.1", dialog.PrinterSettings.ComputerName);
@@ -138,7 +115,7 @@ namespace Printing.Tests
             {
                 DialogPrint again = new DialogPrint();
                 Call(again, "DialogPrint_Load");
-                combo = (ComboBox)Field(again, "comboBoxPrinter");
+                combo = Field<ComboBox>(again, "comboBoxPrinter");
                 Assert.Equal(2, combo.Items.Count);
                 Assert.Equal(i == 0 ? "P2 on 127.0.0.1" : "P1 on 127.0.0.1", combo.SelectedItem);
                 combo.SelectedIndex = 1 - combo.SelectedIndex;
