@@ -195,6 +195,28 @@ namespace Screens.Tests
         }
 
         [Fact]
+        public void BackgroundControlPaintsThePartOfTheImageBehind()
+        {
+            Bitmap image = new Bitmap(80, 40, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.Clear(Color.Red);
+                g.FillRectangle(Brushes.Blue, 40, 0, 40, 40);
+            }
+            Form form = new Form();
+            GF.GalvefenBackground background = new GF.GalvefenBackground { Image = image, Size = new Size(160, 80) };
+            GF.GalvefenLabel label = new GF.GalvefenLabel { BackgroundControl = background, Location = new Point(60, 10), Size = new Size(40, 20) };
+            form.Controls.Add(label);
+            form.Controls.Add(background);
+            using (Bitmap bitmap = Draw(label))
+            {
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(5, 10).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(35, 10).ToArgb());
+            }
+            form.Dispose();
+        }
+
+        [Fact]
         public void ImageColourKeyPixelIsTransparent()
         {
             // 24-bit, as PNG art without alpha loads.
