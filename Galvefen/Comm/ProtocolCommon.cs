@@ -43,7 +43,8 @@ namespace Galvefen.Comm
         }
 
         /// <summary>
-        /// The length of the whole frame at the start of buffer, or 0 while it is incomplete.
+        /// The length of the whole frame at the start of buffer, or 0 when it is not known yet.
+        /// A frame longer than what has come in waits for the rest.
         /// </summary>
         protected virtual int FrameLength(List<byte> buffer)
         {
@@ -70,9 +71,8 @@ namespace Galvefen.Comm
             {
                 for (int i = 0; i < count; i++) recvBuffer.Add(data[i]);
                 int n;
-                while (recvBuffer.Count > 0 && (n = FrameLength(recvBuffer)) > 0)
+                while (recvBuffer.Count > 0 && (n = FrameLength(recvBuffer)) > 0 && n <= recvBuffer.Count)
                 {
-                    n = Math.Min(n, recvBuffer.Count);
                     frames.Add(recvBuffer.GetRange(0, n).ToArray());
                     recvBuffer.RemoveRange(0, n);
                 }

@@ -126,6 +126,27 @@ namespace Galvefen.Tests
         }
 
         [Fact]
+        public void ServerWaitsForTheRestOfARequest()
+        {
+            string t = Tag("T");
+            Map(FormMain.arrayMap03, 0, t, 0);
+            TagValue.SetCurr(t, "258");
+            StartServer(0, true, "Not Used");
+            using (TcpClient tcp = new TcpClient("127.0.0.1", nPort))
+            {
+                NetworkStream stream = tcp.GetStream();
+                byte[] request = { 0, 7, 0, 0, 0, 6, 0, 3, 0, 0, 0, 1 };
+                stream.Write(request, 0, 8);
+                Thread.Sleep(200);
+                stream.Write(request, 8, 4);
+                byte[] reply = new byte[11];
+                tcp.ReceiveTimeout = 2000;
+                for (int n = 0; n < reply.Length; ) n += stream.Read(reply, n, reply.Length - n);
+                Assert.Equal(new byte[] { 0, 7, 0, 0, 0, 5, 0, 3, 2, 1, 2 }, reply);
+            }
+        }
+
+        [Fact]
         public void ServerAnswersOverSerial()
         {
             string dir;
