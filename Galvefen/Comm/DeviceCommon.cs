@@ -18,7 +18,7 @@ namespace Galvefen.Comm
         protected volatile bool bConnected;
         Thread threadRead;
 
-        public virtual bool Connected
+        public bool Connected
         {
             get { return bConnected; }
         }

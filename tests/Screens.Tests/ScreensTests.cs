@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Galvefen.Tests.FormTools;
 using GF = Galvefen.Forms;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,16 +15,6 @@ namespace Screens.Tests
     public class ScreensTests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Field<T>(object o, string sName)
-        {
-            return (T)o.GetType().GetField(sName, Any).GetValue(o);
-        }
-
-        static void Call(object o, string sName, params object[] args)
-        {
-            o.GetType().GetMethod(sName, Any).Invoke(o, args);
-        }
 
         static Form Open(Form form)
         {
@@ -130,10 +121,10 @@ namespace Screens.Tests
                 {
                     foreach (string sKey in keys)
                     {
-                        Call(pad, "buttonNumber" + sKey + "_Click", pad, EventArgs.Empty);
+                        Call(pad, "buttonNumber" + sKey + "_Click");
                         values.Add(pad.GetValue());
                     }
-                    if (bOk) Call(pad, "buttonOK_Click", pad, EventArgs.Empty);
+                    if (bOk) Call(pad, "buttonOK_Click");
                     else Field<Button>(pad, "buttonCancel").PerformClick();
                 }
                 finally
@@ -142,7 +133,7 @@ namespace Screens.Tests
                 }
             };
             timer.Start();
-            Call(form, "buttonKeypad_Click", form, EventArgs.Empty);
+            Call(form, "buttonKeypad_Click");
             timer.Dispose();
             return values;
         }

@@ -19,12 +19,13 @@ namespace Galvefen.Tests
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>
-        /// Calls a private method: an event handler, or one that takes nothing.
+        /// Calls a private method with args; with none given, an event handler gets (null, EventArgs.Empty).
         /// </summary>
-        public static void Call(object target, string handler)
+        public static void Call(object target, string name, params object[] args)
         {
-            MethodInfo method = target.GetType().GetMethod(handler, Private);
-            method.Invoke(target, method.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty });
+            MethodInfo method = target.GetType().GetMethod(name, Private);
+            if (args.Length == 0 && method.GetParameters().Length == 2) args = new object[] { null, EventArgs.Empty };
+            method.Invoke(target, args);
         }
 
         public static T Field<T>(object target, string name)
