@@ -24,7 +24,7 @@ namespace Galvefen
 
         public int GetInt()
         {
-            return ConvertTool.ToInt32((GetString() ?? "").Trim());
+            return ConvertTool.ToInt32(GetString());
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Galvefen
 {
     /// <summary>
     /// Settings kept under HKEY_CURRENT_USER\path\section (path alone when section is null).
-    /// A missing or unreadable value gives the default.
+    /// A missing value gives the default; so does a number that does not parse.
     /// </summary>
     public static class RegistryTool
     {
@@ -68,7 +68,8 @@ namespace Galvefen
 
         public static void SaveConfig(string path, string section, string key, string value)
         {
-            Save(path, section, key, value ?? "", RegistryValueKind.String);
+            if (value == null) value = "";
+            Save(path, section, key, value, RegistryValueKind.String);
         }
 
         public static void SaveConfig(string path, string section, string key, bool value)

@@ -101,6 +101,7 @@ namespace Galvefen.Printing
           comboBoxPrinter.SelectedIndex = printerList.arrayItems.Count-1;
         }
       }
+      form.Dispose ();
     }
     private void buttonCancel_Click(object sender, EventArgs e)
     {

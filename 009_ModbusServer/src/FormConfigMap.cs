@@ -382,6 +382,7 @@ namespace ModbusServer
             this.listView1.Columns.Add(this.columnHeader3);
             this.listView1.FullRowSelect = true;
             this.listView1.Location = new System.Drawing.Point(20, 58);
+            this.listView1.MultiSelect = false;
             this.listView1.Name = "listView1";
             this.listView1.Size = new System.Drawing.Size(515, 258);
             this.listView1.TabIndex = 0;

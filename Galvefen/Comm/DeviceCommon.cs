@@ -14,7 +14,7 @@ namespace Galvefen.Comm
 
         /// <summary>What GetInfoString says: the link, e.g. address and port.</summary>
         protected string sInfo = "No device";
-        protected ProtocolCommon Protocol;
+        protected ProtocolCommon myProtocol;
         protected volatile bool bConnected;
         Thread threadRead;
 
@@ -59,7 +59,7 @@ namespace Galvefen.Comm
         /// </summary>
         protected void Start(ProtocolCommon protocol)
         {
-            Protocol = protocol;
+            myProtocol = protocol;
             protocol.SetDevice(this);
             bConnected = true;
             threadRead = new Thread(ReadLoop);
@@ -91,13 +91,16 @@ namespace Galvefen.Comm
                     n = -1;
                 }
                 if (n < 0) break;
-                if (n > 0) Protocol.Receive(buffer, n);
+                if (n > 0) myProtocol.Receive(buffer, n);
             }
+            // Still set when the link ended and not UnInit: release the link here as well.
+            if (bConnected) UnInit();
             bConnected = false;
         }
 
         /// <summary>
-        /// Stops passing on bytes and waits for the reader to end. Call after closing the link.
+        /// Stops passing on bytes and waits up to a second for the reader to end, unless the
+        /// reader itself calls it.
         /// </summary>
         protected void Stop()
         {

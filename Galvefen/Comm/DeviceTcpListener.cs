@@ -57,18 +57,23 @@ namespace Galvefen.Comm
                 }
                 DeviceTcp device = new DeviceTcp();
                 device.Init(getProtocol(), client);
+                GetConnections();
                 lock (arrayDevices) { arrayDevices.Add(device); }
             }
         }
 
         /// <summary>
-        /// The connections that are open now.
+        /// The connections that are open now; those that their peer closed (and that closed
+        /// themselves) are dropped.
         /// </summary>
         public List<DeviceTcp> GetConnections()
         {
             lock (arrayDevices)
             {
-                arrayDevices.RemoveAll(d => !d.Connected);
+                for (int i = arrayDevices.Count - 1; i >= 0; i--)
+                {
+                    if (!arrayDevices[i].Connected) arrayDevices.RemoveAt(i);
+                }
                 return new List<DeviceTcp>(arrayDevices);
             }
         }

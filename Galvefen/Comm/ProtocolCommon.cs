@@ -30,7 +30,7 @@ namespace Galvefen.Comm
         /// <summary>How long SendRecv waits for a reply, in milliseconds.</summary>
         public int nTimeout = 1000;
 
-        protected DeviceCommon Device;
+        protected DeviceCommon myDevice;
 
         List<byte> recvBuffer = new List<byte>();
         byte[] replyFrame;
@@ -38,7 +38,7 @@ namespace Galvefen.Comm
 
         internal void SetDevice(DeviceCommon device)
         {
-            Device = device;
+            myDevice = device;
             lock (lockRecv) { recvBuffer.Clear(); }
         }
 
@@ -86,7 +86,7 @@ namespace Galvefen.Comm
         protected EnumProtocolReturnCode SendRecv(byte[] send, out byte[] reply)
         {
             reply = null;
-            if (Device == null || !Device.Connected)
+            if (myDevice == null || !myDevice.Connected)
             {
                 sErrorMessage = "Device not connected.";
                 return EnumProtocolReturnCode.NotConnected;
@@ -96,9 +96,9 @@ namespace Galvefen.Comm
                 recvBuffer.Clear();
                 replyFrame = null;
             }
-            if (!Device.Send(send))
+            if (!myDevice.Send(send))
             {
-                sErrorMessage = "Send failed: " + Device.sMessage;
+                sErrorMessage = "Send failed: " + myDevice.sMessage;
                 return EnumProtocolReturnCode.NotConnected;
             }
             DateTime end = DateTime.Now.AddMilliseconds(nTimeout);
@@ -107,9 +107,9 @@ namespace Galvefen.Comm
                 while (replyFrame == null)
                 {
                     int wait = (int)(end - DateTime.Now).TotalMilliseconds;
-                    if (wait <= 0 || !Device.Connected)
+                    if (wait <= 0 || !myDevice.Connected)
                     {
-                        sErrorMessage = Device.Connected ? "Timeout: no reply in time." : "Connection closed.";
+                        sErrorMessage = myDevice.Connected ? "Timeout: no reply in time." : "Connection closed.";
                         return EnumProtocolReturnCode.Timeout;
                     }
                     Monitor.Wait(lockRecv, Math.Min(wait, 100));

@@ -39,7 +39,7 @@ namespace Galvefen.Comm
             ushort transaction;
             byte[] pdu = ModbusFrame.Unwrap(frame, bUseHeader, out station, out transaction);
             if (pdu == null || pdu.Length == 0 || station != nStation) return;
-            Device.Send(ModbusFrame.Wrap(bUseHeader, transaction, station, Answer(pdu)));
+            myDevice.Send(ModbusFrame.Wrap(bUseHeader, transaction, station, Answer(pdu)));
         }
 
         static byte[] Exception(byte fn, byte code)

@@ -107,8 +107,11 @@ namespace Galvefen.Comm
             string[] items;
             EnumProtocolReturnCode ret = Request(string.Format("{0},{1},{2},{3},{4}", cmd, station, address, area, count), out items);
             if (ret != EnumProtocolReturnCode.Success) return ret;
-            if (cmd == "RW") ReturnData = Array.ConvertAll(items, s => (ushort)ToDouble(s));
-            else if (cmd == "RU") ReturnData = Array.ConvertAll(items, ToDouble);
+            ushort[] words = new ushort[items.Length];
+            double[] values = new double[items.Length];
+            for (int i = 0; i < items.Length; i++) words[i] = (ushort)(values[i] = ToDouble(items[i]));
+            if (cmd == "RW") ReturnData = words;
+            else if (cmd == "RU") ReturnData = values;
             else ReturnData = items;
             return ret;
         }

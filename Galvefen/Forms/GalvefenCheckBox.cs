@@ -10,21 +10,6 @@ namespace Galvefen.Forms
     /// </summary>
     public class GalvefenCheckBox : GalvefenCheckControl
     {
-        Image imageChecked;
-        Image imageUnchecked;
-
-        public Image ImageChecked
-        {
-            get { return imageChecked; }
-            set { imageChecked = value; Invalidate(); }
-        }
-
-        public Image ImageUnchecked
-        {
-            get { return imageUnchecked; }
-            set { imageUnchecked = value; Invalidate(); }
-        }
-
         protected override void ApplyClick()
         {
             Checked = !Checked;
@@ -32,7 +17,7 @@ namespace Galvefen.Forms
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            PaintMarkAndText(e.Graphics, Checked ? imageChecked : imageUnchecked, false, DrawTick);
+            PaintMarkAndText(e.Graphics, false, DrawTick);
         }
 
         static void DrawTick(Graphics g, Rectangle r)

@@ -14,6 +14,8 @@ namespace Galvefen.Forms
         bool bChecked;
         bool bPressed;
         Point imageColorKey;
+        Image imageChecked;
+        Image imageUnchecked;
 
         /// <summary>Pressed and the pointer still over the control.</summary>
         protected bool bDown;
@@ -22,6 +24,18 @@ namespace Galvefen.Forms
         {
             get { return bChecked; }
             set { bChecked = value; Invalidate(); }
+        }
+
+        public Image ImageChecked
+        {
+            get { return imageChecked; }
+            set { imageChecked = value; Invalidate(); }
+        }
+
+        public Image ImageUnchecked
+        {
+            get { return imageUnchecked; }
+            set { imageUnchecked = value; Invalidate(); }
         }
 
         /// <summary>The pixel of the images whose colour is drawn transparent.</summary>
@@ -122,8 +136,9 @@ namespace Galvefen.Forms
         /// The image for the state at the left, or else a white box (round if bRound) with
         /// drawMark drawn in it when checked; Text beside it.
         /// </summary>
-        protected void PaintMarkAndText(Graphics g, Image image, bool bRound, Action<Graphics, Rectangle> drawMark)
+        protected void PaintMarkAndText(Graphics g, bool bRound, Action<Graphics, Rectangle> drawMark)
         {
+            Image image = Checked ? imageChecked : imageUnchecked;
             int nX;
             if (image != null)
             {

@@ -22,25 +22,11 @@ namespace Galvefen.Forms
     public class GalvefenRadioButton : GalvefenCheckControl
     {
         GalvefenRadioButtonStyle buttonStyle;
-        Image imageChecked;
-        Image imageUnchecked;
 
         public GalvefenRadioButtonStyle ButtonStyle
         {
             get { return buttonStyle; }
             set { buttonStyle = value; Invalidate(); }
-        }
-
-        public Image ImageChecked
-        {
-            get { return imageChecked; }
-            set { imageChecked = value; Invalidate(); }
-        }
-
-        public Image ImageUnchecked
-        {
-            get { return imageUnchecked; }
-            set { imageUnchecked = value; Invalidate(); }
         }
 
         protected override void ApplyClick()
@@ -58,7 +44,7 @@ namespace Galvefen.Forms
                 return;
             }
             bool bRound = buttonStyle == GalvefenRadioButtonStyle.Circle;
-            PaintMarkAndText(e.Graphics, Checked ? imageChecked : imageUnchecked, bRound, bRound ? (Action<Graphics, Rectangle>)DrawDot : DrawSquare);
+            PaintMarkAndText(e.Graphics, bRound, bRound ? (Action<Graphics, Rectangle>)DrawDot : DrawSquare);
         }
 
         /// <summary>A filled dot, drawn line by line, in the middle half of r.</summary>

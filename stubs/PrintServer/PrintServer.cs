@@ -5,7 +5,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 
 using Galvefen.Comm;
 
@@ -27,7 +26,7 @@ namespace PrintServer
         {
             byte[] block = new byte[frame.Length - 4];
             Array.Copy(frame, 4, block, 0, block.Length);
-            Device.Send(MakeFrame(server.Answer(new ParameterFormatter(block)).Encode()));
+            myDevice.Send(MakeFrame(server.Answer(new ParameterFormatter(block)).Encode()));
         }
     }
 
@@ -47,9 +46,14 @@ namespace PrintServer
 
         public bool Start()
         {
-            if (listener.Init(() => new ProtocolPrintServer(this), nPort)) return true;
+            if (listener.Init(new DeviceTcpListener.DelegateGetProtocol(GetProtocol), nPort)) return true;
             Console.WriteLine("Cannot listen on port {0}: {1}", nPort, listener.sMessage);
             return false;
+        }
+
+        ProtocolCommon GetProtocol()
+        {
+            return new ProtocolPrintServer(this);
         }
 
         public void Stop()
@@ -61,16 +65,19 @@ namespace PrintServer
         {
             string sCommand = request.Get("Command") as string;
             string sPrinter = request.Get("PrinterName") as string;
-            bool bLandscape = request.Get("Landscape") as bool? ?? false;
+            bool bLandscape = true.Equals(request.Get("Landscape"));
             byte[] data = request.Get("Data") as byte[];
             Console.WriteLine("{0} printer={1} landscape={2} doc={3} data={4}", sCommand, sPrinter, bLandscape,
                 request.Get("DocName"), data == null ? "-" : data.Length + " bytes");
 
             ParameterFormatter answer = new ParameterFormatter();
-            string sFolder = Path.Combine(sSpool, sPrinter ?? "");
+            string sFolder = Path.Combine(sSpool, sPrinter == null ? "" : sPrinter);
             if (sCommand == "GetPrinters")
             {
-                answer.Add("Printers", Directory.GetDirectories(sSpool).Select(Path.GetFileName).OrderBy(s => s).ToArray());
+                string[] printers = Directory.GetDirectories(sSpool);
+                for (int i = 0; i < printers.Length; i++) printers[i] = Path.GetFileName(printers[i]);
+                Array.Sort(printers);
+                answer.Add("Printers", printers);
             }
             else if (sCommand != "GetPrintProperties" && sCommand != "PrintBitmap")
             {

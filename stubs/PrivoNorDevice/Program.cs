@@ -38,7 +38,7 @@ namespace PrivoNorDevice
                 }
             }
             Console.WriteLine("{0} -> {1}", string.Join(",", f), reply);
-            Device.Send(MakeFrame(reply));
+            myDevice.Send(MakeFrame(reply));
         }
 
         static int Field(string[] f, int i)
@@ -82,11 +82,16 @@ namespace PrivoNorDevice
 
     static class Program
     {
+        static ProtocolCommon GetProtocol()
+        {
+            return new PrivoNorController();
+        }
+
         static int Main(string[] args)
         {
             int nPort = args.Length > 0 ? int.Parse(args[0]) : 7516;
             DeviceTcpListener listener = new DeviceTcpListener();
-            if (!listener.Init(() => new PrivoNorController(), nPort))
+            if (!listener.Init(new DeviceTcpListener.DelegateGetProtocol(GetProtocol), nPort))
             {
                 Console.WriteLine("TCP port {0}: {1}", nPort, listener.sMessage);
                 return 1;

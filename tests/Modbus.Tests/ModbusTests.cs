@@ -198,7 +198,7 @@ namespace Galvefen.Tests
                 "FormConfigMap", (Action<Form>)(d =>
                 {
                     Field<RadioButton>(d, "radioButtonFN03").Checked = true;
-                    Field<NumericUpDown>(d, "numericUpDownAddress").Value = 5;
+                    Field<ListView>(d, "listView1").Items[1].Selected = true;
                     Call(d, "buttonAdd_Click");
                 }),
                 "SelectTag", (Action<Form>)(s =>
@@ -227,6 +227,18 @@ namespace Galvefen.Tests
             FormMain.arrayMap03.Clear();
             Call(server, "LoadMemoryMap");
             Assert.Equal(expected, FormMain.arrayMap03.ConvertAll(m => m.address + "," + m.tag + "," + m.data_type));
+        }
+
+        [Fact]
+        public void ServerClosesAConnectionThatTheClientClosed()
+        {
+            StartServer(0, false, "Not Used");
+            using (TcpClient c = new TcpClient("127.0.0.1", nPort))
+            {
+                c.Client.Shutdown(SocketShutdown.Send);
+                c.Client.ReceiveTimeout = 3000;
+                Assert.Equal(0, c.Client.Receive(new byte[1]));
+            }
         }
 
         [Fact]
