@@ -99,8 +99,7 @@ namespace Galvefen.Comm
         }
 
         /// <summary>
-        /// Stops passing on bytes and waits up to a second for the reader to end, unless the
-        /// reader itself calls it.
+        /// Stops passing on bytes and waits for the reader to end, unless the reader calls it.
         /// </summary>
         protected void Stop()
         {
