@@ -451,6 +451,7 @@ namespace PrivoNor
 				UnInitDevice();
 				InitDevice();
 			}
+			fc.Dispose();
 		}
 
 		#endregion

@@ -23,7 +23,7 @@ namespace PrintingExample
 
       GalvefenPrint print = new GalvefenPrint ();
       if (!print.Open (settings)) {
-        Console.WriteLine ("No print server on {0}.", settings.ComputerName);
+        Console.WriteLine ("Cannot open {0} on {1}.", settings.PrinterName, settings.ComputerName);
         return;
       }
       Console.WriteLine ("Printer {0} on {1}, {2}: page {3}, printable {4}", settings.PrinterName, settings.ComputerName,

@@ -53,6 +53,7 @@ namespace Galvefen.Printing
 
       if (handleDriver.ToInt32() == -1)
       {
+        throw new IOException ("Cannot open the device driver " + name);
       }
     }
 
@@ -124,20 +125,23 @@ public class GalvefenPrint
       byte[] incomming1 = pf1.Encode ();
 
       byte[] recv;
-      // Open still returns true when this request fails. Bounds then keeps its earlier value, and
-      // StartPage sizes pages from it.
+      // Open fails, and closes the link, when this request fails or the reply holds no Rectangle
+      // under Bounds (the print server rejected it), since StartPage sizes pages from Bounds.
       bool r1 = this.myProtocol.SendRecvBlock (incomming1, out recv);
       if (r1 == true) {
         ParameterFormatter pf2 = new ParameterFormatter (recv);
         Object o = pf2.Get ("Bounds");
-        // Unless the reply holds a Rectangle under this key, the cast throws. settings is the
-        // caller's object, so the caller sees the new values.
-        settings.Bounds = (Rectangle)o;
-        o = pf2.Get ("PrintableArea");
-        settings.PrintableArea = (RectangleF)o;
+        r1 = o is Rectangle;
+        // settings is the caller's object, so the caller sees the new values.
+        if (r1 == true) {
+          settings.Bounds = (Rectangle)o;
+          o = pf2.Get ("PrintableArea");
+          settings.PrintableArea = (RectangleF)o;
+        }
       }
+      if (r1 == false) myDevice.UnInit ();
 
-      return bResult;
+      return r1;
     }
 
     public void Close ()
@@ -385,6 +389,7 @@ public class GalvefenPrint
         if (o != null && o.GetType() == typeof(string[])) {
           string[] lists = (string[])o;
           this.FillPrinter (lists);
+          this.SelectedComputer = ip;
         }
       }
       else {
@@ -414,8 +419,8 @@ public class GalvefenPrint
 
       int i = listViewPrinters.SelectedIndices[0];
       ListViewItem item = listViewPrinters.Items[i];
-      // The computer is read from the text box when OK is pressed, not from the last search.
-      this.SelectedComputer = textBoxIP.Text.Trim ();
+      // SelectedComputer is the computer whose printers are listed, set by the search that
+      // filled the list.
       this.SelectedPrinter = item.SubItems[0].Text;
 
       this.DialogResult = DialogResult.OK;

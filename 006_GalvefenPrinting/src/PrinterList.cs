@@ -29,8 +29,9 @@ namespace Galvefen.Printing
         RegistryKey roaming_key = parent.OpenSubKey (sw_path);
         if (roaming_key != null) {
           string[] lists = roaming_key.GetSubKeyNames ();
+          // Read as SaveList numbered them: the names come back in no set order.
           for (int i=0; i<lists.Length; i++) {
-            RegistryKey data_key = roaming_key.OpenSubKey (lists[i]);
+            RegistryKey data_key = roaming_key.OpenSubKey (string.Format ("Printer{0}", i));
             if (data_key != null) {
               PrinterListItem item = new PrinterListItem ();
               // A missing value leaves the field null. A non-string value makes the cast throw.

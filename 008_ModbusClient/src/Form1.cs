@@ -582,6 +582,7 @@ namespace ModbusClient
 				UnInitDevice();
 				InitDevice();
 			}
+			myFormConfig.Dispose();
 		}
 	}
 }

@@ -362,6 +362,7 @@ namespace ModbusServer
                 InitDevice();
                 SaveConfig();
             }
+            dlg.Dispose();
         }
 
         void TimerDisplayBytes()
@@ -431,6 +432,8 @@ namespace ModbusServer
                 MapItem mapItem  = new MapItem();
                 mapItem.address  = block.GetInt();
                 mapItem.tag      = block.GetString();
+                // A line that ends before its tag gets the empty tag, as the map editor may give.
+                if(mapItem.tag == null) mapItem.tag = "";
                 block.GetBYTE(ref mapItem.data_type);
 
                 if(fn == 1) arrayMap01.Add(mapItem); else

@@ -227,6 +227,13 @@ namespace Galvefen.Tests
             FormMain.arrayMap03.Clear();
             Call(server, "LoadMemoryMap");
             Assert.Equal(expected, FormMain.arrayMap03.ConvertAll(m => m.address + "," + m.tag + "," + m.data_type));
+
+            // A line that ends before its tag: the window's next tick must not throw.
+            File.WriteAllText(sMapFile, "4,5\n");
+            Call(server, "LoadMemoryMap");
+            Call(server, "FillList");
+            Call(server, "timer1_Tick");
+            Assert.Equal("5", Field<ListView>(server, "listView1").Items[0].Text);
         }
 
         [Fact]

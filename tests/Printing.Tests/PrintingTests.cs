@@ -109,8 +109,7 @@ namespace Printing.Tests
             Assert.Equal("P2", dialog.PrinterSettings.PrinterName);
             Assert.True(dialog.PrinterSettings.Landscape);
 
-            // The saved order may differ from the adding order, so each printer is made the
-            // default in turn: one of them is then not the first, which is selected by itself.
+            // Each printer is made the default in turn, and the next load selects it.
             for (int i = 0; i < 2; i++)
             {
                 DialogPrint again = new DialogPrint();
@@ -154,8 +153,9 @@ namespace Printing.Tests
         }
 
         [Fact]
-        public void OpenWithoutServerFails()
+        public void OpenFailsWithoutServerOrPrinter()
         {
+            Assert.False(new GalvefenPrint().Open(new PrinterSettings { ComputerName = "127.0.0.1", PrinterName = "P3" }));
             server.Stop();
             PrinterSettings settings = new PrinterSettings { ComputerName = "127.0.0.1", PrinterName = "P1" };
             Assert.False(new GalvefenPrint().Open(settings));
