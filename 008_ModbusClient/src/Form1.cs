@@ -384,10 +384,10 @@ namespace ModbusClient
 				// Coil and input reads are shown byte by byte when the result is a byte array. For
 				// example, { 0x0A, 0xFF } becomes "Data = 0A FF ". Any other result type falls
 				// back to ToString.
-				if ((myProtocol.ReturnData as object).GetType() == typeof(byte[]))
+				if (myProtocol.ReturnData.GetType() == typeof(byte[]))
 				{
 					//전체를 ToString으로 넘기면 입력이 못되는 것 같습니다.
-					byte[] byData = (byte[])(myProtocol.ReturnData as object);
+					byte[] byData = (byte[])myProtocol.ReturnData;
 					string sResult = "Data = ";
 					for (int i = 0; i < byData.Length; i++)
 						sResult += string.Format("{0:X02} ", byData[i]);
@@ -395,7 +395,7 @@ namespace ModbusClient
 				}
 				else
 				{
-					this.label1.Text = (myProtocol.ReturnData as object).ToString();
+					this.label1.Text = myProtocol.ReturnData.ToString();
 				}
 			}
 			else
@@ -414,10 +414,10 @@ namespace ModbusClient
 
 			if (myReturn == EnumProtocolReturnCode.Success)
 			{
-				if ((myProtocol.ReturnData as object).GetType() == typeof(byte[]))
+				if (myProtocol.ReturnData.GetType() == typeof(byte[]))
 				{
 					//전체를 ToString으로 넘기면 입력이 못되는 것 같습니다.
-					byte[] byData = (byte[])(myProtocol.ReturnData as object);
+					byte[] byData = (byte[])myProtocol.ReturnData;
 					string sResult = "Data = ";
 					for (int i = 0; i < byData.Length; i++)
 						sResult += string.Format("{0:X02} ", byData[i]);
@@ -425,7 +425,7 @@ namespace ModbusClient
 				}
 				else
 				{
-					this.label1.Text = (myProtocol.ReturnData as object).ToString();
+					this.label1.Text = myProtocol.ReturnData.ToString();
 				}
 			}
 			else
@@ -453,18 +453,18 @@ namespace ModbusClient
 			{
 				// Register reads are shown as four hex digits per word. For example, { 0x1234,
 				// 0x0001 } becomes "Data = 1234 0001 ".
-				if ((myProtocol.ReturnData as object).GetType() == typeof(ushort[]))
+				if (myProtocol.ReturnData.GetType() == typeof(ushort[]))
 				{
 					//전체를 ToString으로 넘기면 입력이 못되는 것 같습니다.
-					ushort[] byData = (ushort[])(myProtocol.ReturnData as object);
+					ushort[] wData = (ushort[])myProtocol.ReturnData;
 					string sResult = "Data = ";
-					for (int i = 0; i < byData.Length; i++)
-						sResult += string.Format("{0:X04} ", byData[i]);
+					for (int i = 0; i < wData.Length; i++)
+						sResult += string.Format("{0:X04} ", wData[i]);
 					this.label1.Text = sResult;
 				}
 				else
 				{
-					this.label1.Text = (myProtocol.ReturnData as object).ToString();
+					this.label1.Text = myProtocol.ReturnData.ToString();
 				}
 			}
 			else
@@ -483,18 +483,18 @@ namespace ModbusClient
 
 			if (myReturn == EnumProtocolReturnCode.Success)
 			{
-				if ((myProtocol.ReturnData as object).GetType() == typeof(ushort[]))
+				if (myProtocol.ReturnData.GetType() == typeof(ushort[]))
 				{
 					//전체를 ToString으로 넘기면 입력이 못되는 것 같습니다.
-					ushort[] byData = (ushort[])(myProtocol.ReturnData as object);
+					ushort[] wData = (ushort[])myProtocol.ReturnData;
 					string sResult = "Data = ";
-					for (int i = 0; i < byData.Length; i++)
-						sResult += string.Format("{0:X04} ", byData[i]);
+					for (int i = 0; i < wData.Length; i++)
+						sResult += string.Format("{0:X04} ", wData[i]);
 					this.label1.Text = sResult;
 				}
 				else
 				{
-					this.label1.Text = (myProtocol.ReturnData as object).ToString();
+					this.label1.Text = myProtocol.ReturnData.ToString();
 				}
 			}
 			else
@@ -512,7 +512,6 @@ namespace ModbusClient
 			if (!CheckConnectedAndMessage()) return;
 
 			int nAddress = Convert.ToInt32(this.numericUpDownAddress.Value);
-			int nCount = Convert.ToInt32(this.numericUpDownCount.Value);
 			int nValue = ConvertTool.ToInt32(this.textBoxValue.Text);
 			// Only a value of exactly 1 writes the coil on. Any other value, including 0, writes
 			// it off.
@@ -533,7 +532,6 @@ namespace ModbusClient
 			if (!CheckConnectedAndMessage()) return;
 
 			int nAddress = Convert.ToInt32(this.numericUpDownAddress.Value);
-			int nCount = Convert.ToInt32(this.numericUpDownCount.Value);
 			int nValue = ConvertTool.ToInt32(this.textBoxValue.Text);
 			// The cast keeps only the low 16 bits. For example, 70000 is sent as 4464 and -1 is
 			// sent as 0xFFFF.
@@ -555,9 +553,8 @@ namespace ModbusClient
 
 			// Always writes these two fixed words to the address and the next one. The Count field
 			// and the Value box do not affect this write.
-			ushort[] wValues = new ushort[2] { (ushort)0x1234, (ushort)0x5678 };
+			ushort[] wValues = new ushort[2] { 0x1234, 0x5678 };
 			int nAddress = Convert.ToInt32(this.numericUpDownAddress.Value);
-			int nCount = Convert.ToInt32(this.numericUpDownCount.Value);
 			EnumProtocolReturnCode myReturn = myProtocol.Func10(0, nAddress, wValues);
 			
 			if (myReturn == EnumProtocolReturnCode.Success)
