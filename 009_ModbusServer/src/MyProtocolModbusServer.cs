@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
 
 using Galvefen;
 using Galvefen.Scada;
@@ -33,13 +32,9 @@ namespace ModbusServer
             else if(fn == 4) array = FormMain.arrayMap04;
             else             return null;
 
-            List<MapItem> lockObj;
-
             // The list itself is the lock, so the map lists are not walked while another thread
             // holds them.
-            Monitor.Enter(lockObj = array);
-
-            try
+            lock(array)
             {
                 for(int i = 0;i < array.Count;i++)
                 {
@@ -49,10 +44,6 @@ namespace ModbusServer
                         return array[i];
                     }
                 }
-            }
-            finally
-            {
-                Monitor.Exit(lockObj);
             }
 
             return null;
