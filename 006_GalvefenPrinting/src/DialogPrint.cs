@@ -34,9 +34,7 @@ namespace Galvefen.Printing
 
     private string MakeStringByItem(PrinterList.PrinterListItem item)
     {
-      string a = string.Format ("{0} on {1}", item.printer, item.computer);
-
-      return a;
+      return string.Format ("{0} on {1}", item.printer, item.computer);
     }
     private void FillPrinter(string default_printer)
     {
@@ -44,7 +42,7 @@ namespace Galvefen.Printing
 
       PrinterList.PrinterListItem item;
       for (int i=0; i<printerList.arrayItems.Count; i++) {
-        item = (PrinterList.PrinterListItem)printerList.arrayItems[i];
+        item = printerList.arrayItems[i];
         string s = MakeStringByItem (item);
 
         comboBoxPrinter.Items.Add (s);
@@ -117,7 +115,7 @@ namespace Galvefen.Printing
 
       // The combo index doubles as the arrayItems index. FillPrinter and buttonSearchPrint_Click
       // keep both lists in the same order, so sorting or filtering the combo breaks this lookup.
-      PrinterList.PrinterListItem item = (PrinterList.PrinterListItem)printerList.arrayItems[comboBoxPrinter.SelectedIndex];
+      PrinterList.PrinterListItem item = printerList.arrayItems[comboBoxPrinter.SelectedIndex];
 
       RegistryTool.SaveConfig ("Software\\GalvefenFramework\\DialogPrint", null, "DefaultPrinter", comboBoxPrinter.Text);
 

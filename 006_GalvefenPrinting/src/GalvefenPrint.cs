@@ -48,7 +48,7 @@ namespace Galvefen.Printing
     public void Open(string name)
     {
       handleDriver = Win32Function.CreateFile(name,
-        (uint)(Win32Const.GENERIC_READ | Win32Const.GENERIC_WRITE), 0, IntPtr.Zero,
+        Win32Const.GENERIC_READ | Win32Const.GENERIC_WRITE, 0, IntPtr.Zero,
         Win32Const.OPEN_EXISTING, 0, IntPtr.Zero);
 
       if (handleDriver.ToInt32() == -1)
@@ -62,9 +62,7 @@ namespace Galvefen.Printing
     /// </summary>
     public int DeviceIoControl(int code, byte[] send, byte[] recv, ref int retn_size)
     {
-      int r;
-
-      r = Win32Function.DeviceIoControl(handleDriver,
+      return Win32Function.DeviceIoControl(handleDriver,
         code,
         send,
         send.Length,
@@ -72,17 +70,13 @@ namespace Galvefen.Printing
         recv.Length,
         ref retn_size,
         IntPtr.Zero);
-
-      return (r);
     }
 
     public bool DeviceWrite(byte[] buffer, int size)
     {
       uint bytesWritten;
-      bool n = WriteFile(handleDriver, buffer, (uint)size,
+      return WriteFile(handleDriver, buffer, (uint)size,
         out bytesWritten, IntPtr.Zero);
-
-      return n;
     }
 
     public void Close()
@@ -122,12 +116,12 @@ public class GalvefenPrint
       pf1.Add ("Command", "GetPrintProperties");
       pf1.Add ("PrinterName", settings.PrinterName);
       pf1.Add ("Landscape", settings.Landscape);
-      byte[] incomming1 = pf1.Encode ();
+      byte[] send = pf1.Encode ();
 
       byte[] recv;
       // Open fails, and closes the link, when this request fails or the reply holds no Rectangle
       // under Bounds (the print server rejected it), since StartPage sizes pages from Bounds.
-      bool r1 = this.myProtocol.SendRecvBlock (incomming1, out recv);
+      bool r1 = this.myProtocol.SendRecvBlock (send, out recv);
       if (r1 == true) {
         ParameterFormatter pf2 = new ParameterFormatter (recv);
         Object o = pf2.Get ("Bounds");
@@ -172,12 +166,10 @@ public class GalvefenPrint
           pf1.Add ("PrinterName", printerSettings.PrinterName);
           pf1.Add ("DocName", sDocName);
           pf1.Add ("Landscape", printerSettings.Landscape);
-          byte[] incomming1 = pf1.Encode ();
+          byte[] send = pf1.Encode ();
 
           byte[] recv;
-          bool r1 = this.myProtocol.SendRecvBlock (incomming1, out recv);
-          if (r1 == true) {
-          }
+          this.myProtocol.SendRecvBlock (send, out recv);
         }
       }
 
@@ -377,10 +369,10 @@ public class GalvefenPrint
 
       ParameterFormatter pf1 = new ParameterFormatter ();
       pf1.Add ("Command", "GetPrinters");
-      byte[] incomming1 = pf1.Encode ();
+      byte[] send = pf1.Encode ();
 
       byte[] recv;
-      r = protocolStream.SendRecvBlock (incomming1, out recv);
+      r = protocolStream.SendRecvBlock (send, out recv);
       if ( r == true ) {
         ParameterFormatter pf2 = new ParameterFormatter (recv);
         Object o = pf2.Get ("Printers");

@@ -25,7 +25,7 @@ namespace Galvefen.Printing
     {
       RegistryKey parent = Registry.CurrentUser;
       {
-        string sw_path = string.Format ("Software\\GalvefenFramework\\PrinterList");
+        string sw_path = "Software\\GalvefenFramework\\PrinterList";
         RegistryKey roaming_key = parent.OpenSubKey (sw_path);
         if (roaming_key != null) {
           string[] lists = roaming_key.GetSubKeyNames ();
@@ -56,7 +56,7 @@ namespace Galvefen.Printing
       RegistryKey parent = Registry.CurrentUser;
       try {
         // The key is absent on the first save, so the delete throws; the catch lets that pass.
-        parent.DeleteSubKeyTree (string.Format ("Software\\GalvefenFramework\\PrinterList"));
+        parent.DeleteSubKeyTree ("Software\\GalvefenFramework\\PrinterList");
       }
       catch {
       }
